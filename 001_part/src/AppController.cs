@@ -1,0 +1,51 @@
+using UnityEngine;
+
+public partial class AppController : MonoBehaviour {
+	/// <summary>
+	/// Scales a width from the 720-wide design space to real pixels, e.g. 360 on a 1080-wide screen
+	/// gives 540. Screen.width of zero is never guarded.
+	/// </summary>
+	public static float getMWidth(float pWidth) {
+		float val = (pWidth * 100) / 720;
+		return (val / 100) * Screen.width;
+	}
+	
+	public static float getMHeight(float pHeight) {
+		float val = (pHeight * 100) / 1280;
+		return (val / 100) * Screen.height;
+	}
+	
+	/// <summary>
+	/// Inverse of getMWidth: real pixels back to design units.
+	/// </summary>
+	public static float getRWidth(float pWidth) {
+		float val = (pWidth * 100) / Screen.width;
+		return (val / 100) * 720;
+	}
+	
+	public static float getRHeight(float pHeight) {
+		float val = (pHeight * 100) / Screen.height;
+		return (val / 100) * 1280;
+	}
+	
+	/// <summary>
+	/// Static defaults run once before any static member is first used.
+	/// </summary>
+	static AppController() {
+		AppController.modelNumber = 3;
+		AppController.hairColor = -1;
+		AppController.isSound = true;
+		AppController.gamePlayed = 1;
+		AppController.toPlay = 1;
+	}
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class gamePlayCount : MonoBehaviour {
+	GameObject gobj;
+	
+	// Use this for initialization
+	void Start () {
+		// Counts every time this object starts and saves it at once, so the count survives
+		// quitting and drives accessory unlocks.
+		AppController.gamePlayed++;
+		PlayerPrefs.SetInt("GamePlayed",AppController.gamePlayed);
+		PlayerPrefs.Save();
+		gobj=GameObject.Find("GamePlayM");
+		// The GamePlayM audio is muted here and set back to full volume in OnDisable.
+		gobj.GetComponent<AudioSource>().volume=0;
+		if(AppController.isSound){
+			audio.Play();
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	
+	void OnDisable(){
+		gobj.GetComponent<AudioSource>().volume=1f;
+	}
+}
