@@ -1,6 +1,15 @@
 using UnityEngine;
 
 public partial class AppController : MonoBehaviour {
+	public static int modelNumber, hairColor, gamePlayed, toPlay;
+	public static int hairNumber;
+	public static int belt, penth, shoe, shirt;
+	public static int isBracelets, isBag, isGlasses, isNeclace;
+	public static int isPurchased;
+	public static bool isSound;
+	public static bool isDialogue, showPurchaseDialogue;
+	public static bool chartBoost, chartBoostMainMenu;
+
 	/// <summary>
 	/// Scales a width from the 720-wide design space to real pixels, e.g. 360 on a 1080-wide screen
 	/// gives 540. Screen.width of zero is never guarded.
