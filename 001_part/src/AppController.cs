@@ -50,7 +50,26 @@ public partial class AppController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		// The count saved by gamePlayCount; the static default stays without one.
+		AppController.gamePlayed = PlayerPrefs.GetInt("GamePlayed", AppController.gamePlayed);
+	}
+
+	void OnGUI () {
+		if(AppController.showPurchaseDialogue)
+		{
+			AppController.isDialogue = true;
+			GUI.Window (100, new Rect(getMWidth(110), getMHeight(440), getMWidth(500), getMHeight(400)), DoPurchaseDialogue, string.Empty);
+		}
+	}
+
+	// Says how many more games unlock the item; its button closes the dialogue.
+	void DoPurchaseDialogue (int windowID) {
+		GUI.Label (new Rect(getMWidth(20), getMHeight(40), getMWidth(460), getMHeight(200)), "Play " + AppController.toPlay + " more games to unlock this item");
+		if(GUI.Button (new Rect(getMWidth(150), getMHeight(280), getMWidth(200), getMHeight(80)), "OK"))
+		{
+			AppController.showPurchaseDialogue = false;
+			AppController.isDialogue = false;
+		}
 	}
 	
 	// Update is called once per frame
