@@ -50,6 +50,10 @@ namespace UnityEngine {
 		public bool Contains(Vector2 point) {
 			return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
 		}
+
+		public override string ToString() {
+			return "(x:" + x + ", y:" + y + ", width:" + width + ", height:" + height + ")";
+		}
 	}
 
 	// A flat box: a Collider2D's bounds, compared in x and y.
