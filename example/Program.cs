@@ -16,10 +16,7 @@ public static class Program {
 	}
 
 	static void Tap(GameObject go) {
-		Camera cam = Camera.main;
-		Vector3 p = go.transform.position;
-		Vector2 at = new Vector2((p.x / (cam.orthographicSize * cam.aspect) + 1) / 2 * Screen.width, (p.y / cam.orthographicSize + 1) / 2 * Screen.height);
-		Input.touches = new[] { new Touch { position = at, phase = TouchPhase.Began } };
+		Input.touches = new[] { new Touch { position = Camera.main.WorldToScreenPoint(go.transform.position), phase = TouchPhase.Began } };
 		Engine.RunFrame(0.1f);
 	}
 

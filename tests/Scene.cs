@@ -73,9 +73,7 @@ static class Scene {
 
 	// A touch that begins on the object's collider.
 	public static void Tap(GameObject go) {
-		Camera cam = Camera.main;
-		Vector3 p = go.transform.position;
-		Touch(new Vector2((p.x / (cam.orthographicSize * cam.aspect) + 1) / 2 * Screen.width, (p.y / cam.orthographicSize + 1) / 2 * Screen.height), TouchPhase.Began);
+		Touch(Camera.main.WorldToScreenPoint(go.transform.position), TouchPhase.Began);
 	}
 
 	// A touch that begins and ends on a rectangle the GUI drew.

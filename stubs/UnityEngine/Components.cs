@@ -112,5 +112,10 @@ namespace UnityEngine {
 			Vector3 p = transform.position;
 			return new Vector3(p.x + (point.x / Screen.width * 2 - 1) * orthographicSize * aspect, p.y + (point.y / Screen.height * 2 - 1) * orthographicSize, p.z);
 		}
+
+		public Vector3 WorldToScreenPoint(Vector3 point) {
+			Vector3 p = transform.position;
+			return new Vector3(((point.x - p.x) / (orthographicSize * aspect) + 1) / 2 * Screen.width, ((point.y - p.y) / orthographicSize + 1) / 2 * Screen.height, point.z);
+		}
 	}
 }

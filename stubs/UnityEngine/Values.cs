@@ -2,7 +2,7 @@
 namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
-		public static Vector2 zero = new Vector2(0, 0);
+		public static readonly Vector2 zero = new Vector2(0, 0);
 
 		public Vector2(float x, float y) {
 			this.x = x;
