@@ -28,10 +28,11 @@ namespace UnityEngine {
 		}
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text, GUIStyle style = null) {
-			Draw(clientRect, text, style);
-			origin = new Vector2(origin.x + clientRect.x, origin.y + clientRect.y);
+			Vector2 outside = origin;
+			Rect onScreen = Draw(clientRect, text, style);
+			origin = new Vector2(onScreen.x, onScreen.y);
 			func(id);
-			origin = new Vector2(origin.x - clientRect.x, origin.y - clientRect.y);
+			origin = outside;
 			return clientRect;
 		}
 
