@@ -286,15 +286,15 @@ public class HairTests {
 		ShowPixels pixels = Pixels(true);
 		Assert.Equal("1111111111", Rows(pixels));
 		pixels.PixelbyPixelReverse();
-		Assert.Equal("1111111100", Rows(pixels));
+		Assert.Equal("1111111000", Rows(pixels));
 		pixels.PixelbyPixelReverse();
 		pixels.PixelbyPixelReverse();
-		Assert.Equal("1111100000", Rows(pixels));
+		Assert.Equal("1111000000", Rows(pixels));
 
 		pixels.StartCoroutine(pixels.PixelrReverse());
 		Scene.Frames(4);
 		Assert.Equal("0000000000", Rows(pixels));
-		Assert.Contains("Texture rectangle is out of bounds", Debug.logged);
+		Assert.DoesNotContain("Texture rectangle is out of bounds", Debug.logged);
 	}
 
 	[Fact]
@@ -303,6 +303,11 @@ public class HairTests {
 		ShowPixels pixels = Pixels(true);
 		pixels.LoadDumySpriteAndFiiling();
 		Assert.Equal("1110000000", Rows(pixels));
+		Scene.Frames(3);
+		Assert.Equal("1111111111", Rows(pixels));
+
+		pixels = Pixels(false);
+		pixels.LoadDumySpriteAndFiiling();
 		Scene.Frames(3);
 		Assert.Equal("1111111111", Rows(pixels));
 	}

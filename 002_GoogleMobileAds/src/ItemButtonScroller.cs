@@ -86,9 +86,8 @@ public class ItemButtonScroller : MonoBehaviour {
 				if(scrollVelocity != 0.0f) {
 					float t = Time.time;
 					t -= timeTouchPhaseEnded;
-					// t is the elapsed time as a fraction of inertiaDuration. The loop stops once
-					// t reaches inertiaDuration: with 0.75 that is 0.5625 s after release, while v
-					// is still a quarter of scrollVelocity.
+					// t is the elapsed time as a fraction of inertiaDuration. The inertia stops once
+					// t reaches 1, when v has come down to zero.
 					t /= inertiaDuration;
 					
 					float v = Mathf.Lerp(scrollVelocity , 0 , t);
@@ -102,7 +101,7 @@ public class ItemButtonScroller : MonoBehaviour {
 						scrollBarPosition.x -= v * Time.deltaTime;
 					}
 					
-					if(t >= inertiaDuration) {
+					if(t >= 1.0f) {
 						scrollVelocity = 0.0f;
 					}
 				}

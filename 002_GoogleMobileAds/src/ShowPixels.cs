@@ -43,7 +43,9 @@ public class ShowPixels : MonoBehaviour {
 	
 	public void CreateDummySprite()
 	{
-		originalSprite = GetComponent<SpriteRenderer>().sprite;
+		// The working copy already shown is not taken as the original again.
+		if(GetComponent<SpriteRenderer>().sprite.texture != originalTextureDummy)
+			originalSprite = GetComponent<SpriteRenderer>().sprite;
 		originalSpriteTexture = originalSprite.texture;
 		
 		
@@ -137,8 +139,8 @@ public class ShowPixels : MonoBehaviour {
 		float i = maskedSprite.height;
 		while(i > 0 )
 		{
-			int j = (int)i;
-			while(j > i - jump)
+			int j = (int)i - 1;
+			while(j >= i - jump && j >= 0)
 			{
 				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
 				for(int z = 0; z < colorPixel.Length; z++)
@@ -178,7 +180,7 @@ public class ShowPixels : MonoBehaviour {
 		// Erasing stops once i is 5 or less.
 		if(i > 5)
 		{
-			for(float j = i; j > (i - jump); j --)
+			for(float j = i - 1; j >= (i - jump); j --)
 			{
 				colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
 				for(int k = 0; k < colorPixel.Length; k++)
