@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public partial class AppController : MonoBehaviour {
+public class AppController : MonoBehaviour {
 	public static int modelNumber, hairColor, gamePlayed, toPlay;
 	public static int hairNumber;
 	public static int belt, penth, shoe, shirt;
