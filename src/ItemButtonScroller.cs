@@ -221,7 +221,7 @@ public class ItemButtonScroller : MonoBehaviour {
 			windowRect = new Rect(AppController.getMWidth(windowPosition.x), AppController.getMHeight(windowPosition.y), AppController.getMWidth(windowSize.x),  AppController.getMHeight(windowSize.y));
 			listVisibleInWindowSize = new Vector2(windowRect.width - 2 * AppController.getMWidth(listPadding.x), windowRect.height - 2 * AppController.getMHeight(listPadding.y));
 			// scrollerId is the GUI window id and must differ between scrollers shown together.
-			Rect winRect = GUI.Window (scrollerId, windowRect, DoWindow, string.Empty, rowSelectedStyle);
+			GUI.Window (scrollerId, windowRect, DoWindow, string.Empty, rowSelectedStyle);
 		}
 	}
 	
@@ -240,7 +240,6 @@ public class ItemButtonScroller : MonoBehaviour {
 			parallelItems = 1;
 		}
 		int itemsIn_2ndAxis = 0;
-		int itemsIn_1stAxis = 0;
 		int _1stAxisPosition = 0 ;
 		// Ceiling division: 7 items with 3 across need 3 lines.
 		if(totalItems % parallelItems == 0) {
@@ -288,18 +287,16 @@ public class ItemButtonScroller : MonoBehaviour {
 		for(int i = 0; i < totalItems; i++) {
 			// Display only the button which are inside of the scroll view's bound
 			if(rBtn.xMax >= scrollBarPosition.x && rBtn.xMin <= scrollBarPosition.x + rView.width) {
-				bool isClicked = false;
-				isClicked = GUI.Button (rBtn, string.Empty, optionsSkin.customStyles[i]);
+				GUI.Button (rBtn, string.Empty, optionsSkin.customStyles[i]);
 				
 				// The overlay is drawn after its item so it lies on top. It shows only until
 				// purchase or until the threshold is met.
 				if(AppController.isPurchased == 0 && isItemsLock && checkUnlockButtonState(i))
 				{
-					isClicked = GUI.Button (rLock, string.Empty, optionsSkin.customStyles[optionsSkin.customStyles.Length - 1]);
+					GUI.Button (rLock, string.Empty, optionsSkin.customStyles[optionsSkin.customStyles.Length - 1]);
 				}
 			}
 			_1stAxisPosition = (int)(i % itemsIn_axis.x);
-			itemsIn_1stAxis = (int)(i / itemsIn_axis.x);
 			// set the label rect according to the new index
 			if(_1stAxisPosition < itemsIn_axis.x - 1) {
 				// index is not magically at one end.. its just plain old normal index - increment x

@@ -49,8 +49,8 @@ public class ShowPixels : MonoBehaviour {
 		originalSpriteTexture = originalSprite.texture;
 		
 		
-		int width = (int)originalSpriteTexture.width;
-		int height = (int)originalSpriteTexture.height;		
+		int width = originalSpriteTexture.width;
+		int height = originalSpriteTexture.height;		
 		originalTextureDummy = new Texture2D(width,height, TextureFormat.ARGB32, false);
 		
 		// GetPixels needs the texture to be readable.
@@ -76,8 +76,8 @@ public class ShowPixels : MonoBehaviour {
 		originalSprite = GetComponent<SpriteRenderer>().sprite;
 		originalSpriteTexture = originalSprite.texture;		
 		
-		int width = (int)originalSpriteTexture.width;
-		int height = (int)originalSpriteTexture.height;		
+		int width = originalSpriteTexture.width;
+		int height = originalSpriteTexture.height;		
 		originalTextureDummy = new Texture2D(width,height, TextureFormat.ARGB32, false);
 		
 		Color[] colors = originalSprite.texture.GetPixels ( 0 ,  0 , width, height );			

@@ -18,9 +18,8 @@ public class loadingHairColor : MonoBehaviour
 	{
 	    if (!LoadHairColor)
 	    {
-	        SpriteRenderer sprendrer = GetComponent<SpriteRenderer>();
             _unlockScene = unlockSceneGOb.GetComponent<unlockScene>();
-            _sprendrer = sprendrer;
+            _sprendrer = GetComponent<SpriteRenderer>();
             _path = path;
 	    }
 	    else
