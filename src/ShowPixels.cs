@@ -10,12 +10,12 @@ public class ShowPixels : MonoBehaviour {
 	private Sprite originalSprite;
 	private Texture2D originalSpriteTexture;
 	private Texture2D originalTextureDummy;
-	private Texture2D maskedSprite;
+	private Texture2D maskedTexture;
 	private Color[] colorPixel;
 	public bool WantToEmpty;
 	private float jump;
 	public int constIncrement = 5;
-	private float i;
+	private float filledRows;
 	
 	
 	void Awake()
@@ -24,8 +24,8 @@ public class ShowPixels : MonoBehaviour {
 	
 	void OnEnable()
 	{
-		// WantToEmpty starts from a full copy with i at the top for erasing. Otherwise it starts
-		// from a transparent copy.
+		// WantToEmpty starts from a full copy with filledRows at the top for erasing. Otherwise it
+		// starts from a transparent copy.
 		if(!WantToEmpty)
 		{
 			CreateDummySprite();
@@ -33,12 +33,12 @@ public class ShowPixels : MonoBehaviour {
 		else
 		{
 			CreateDummySpriteWithSprite();
-			i = maskedSprite.height;
+			filledRows = maskedTexture.height;
 		}		
 		
 		// Integer division: height 512 with constIncrement 5 gives 102 rows. constIncrement must
 		// be above zero.
-		jump = maskedSprite.height/constIncrement;	
+		jump = maskedTexture.height/constIncrement;	
 	}
 	
 	public void CreateDummySprite()
@@ -68,7 +68,7 @@ public class ShowPixels : MonoBehaviour {
 		GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100.0f);
 		
 		// This is originalTextureDummy, which all later writes target.
-		maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+		maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	
 	public void CreateDummySpriteWithSprite()
@@ -87,7 +87,7 @@ public class ShowPixels : MonoBehaviour {
 		
 		GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f, 0.5f), 100.0f);
 		
-		maskedSprite = GetComponent<SpriteRenderer>().sprite.texture;
+		maskedTexture = GetComponent<SpriteRenderer>().sprite.texture;
 	}
 	
 	// Use this for initialization
@@ -115,17 +115,16 @@ public class ShowPixels : MonoBehaviour {
 	
 	public IEnumerator Pixel()
 	{
-		// This local shadows the field i, so Pixel leaves the progress of PixelbyPixel untouched.
 		float i = 0 ;
 		// Texture rows count from the bottom, so the image appears bottom-up, one block per frame.
-		while(i < maskedSprite.height)
+		while(i < maskedTexture.height)
 		{
 			Debug.Log(jump);
 			// the last block may be shorter than the jump
-			int blockHeight = (int)Mathf.Min(jump, maskedSprite.height - i);
-			colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedSprite.width, blockHeight);
-			maskedSprite.SetPixels(0, (int)i, maskedSprite.width, blockHeight, colorPixel  );
-			maskedSprite.Apply();
+			int blockHeight = (int)Mathf.Min(jump, maskedTexture.height - i);
+			colorPixel = originalSpriteTexture.GetPixels(0, (int)i, maskedTexture.width, blockHeight);
+			maskedTexture.SetPixels(0, (int)i, maskedTexture.width, blockHeight, colorPixel  );
+			maskedTexture.Apply();
 			yield return null;
 			i += jump ;
 		}
@@ -136,21 +135,21 @@ public class ShowPixels : MonoBehaviour {
 	public IEnumerator PixelrReverse()
 	{
 		// Erases from the top row down, one block per frame.
-		float i = maskedSprite.height;
+		float i = maskedTexture.height;
 		while(i > 0 )
 		{
 			int j = (int)i - 1;
 			while(j >= i - jump && j >= 0)
 			{
-				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
+				colorPixel = originalSpriteTexture.GetPixels(0, j, maskedTexture.width, 1);
 				for(int z = 0; z < colorPixel.Length; z++)
 				{
 					colorPixel[z].a = 0f;
 				}				
-				maskedSprite.SetPixels(0, j, maskedSprite.width, 1, colorPixel  );
+				maskedTexture.SetPixels(0, j, maskedTexture.width, 1, colorPixel  );
 				j--;
 			}
-			maskedSprite.Apply();
+			maskedTexture.Apply();
 			yield return null;
 			i -= jump ;
 		}
@@ -159,38 +158,38 @@ public class ShowPixels : MonoBehaviour {
 	public void PixelbyPixel()
 	{
 		// Each call restores the next block. Rows at or past the height are skipped.
-		if(i <= maskedSprite.height)
+		if(filledRows <= maskedTexture.height)
 		{
-			for(int j = (int)i; j < (jump + i); j ++)
+			for(int j = (int)filledRows; j < (jump + filledRows); j ++)
 			{
-				if(j < maskedSprite.height)
+				if(j < maskedTexture.height)
 				{
-					colorPixel = originalSpriteTexture.GetPixels(0, j, maskedSprite.width, 1);
-					maskedSprite.SetPixels(0, j, maskedSprite.width, 1, colorPixel  );
+					colorPixel = originalSpriteTexture.GetPixels(0, j, maskedTexture.width, 1);
+					maskedTexture.SetPixels(0, j, maskedTexture.width, 1, colorPixel  );
 				}				
 			}
 			
-			maskedSprite.Apply();
-			i += jump;
+			maskedTexture.Apply();
+			filledRows += jump;
 		}					
 	}
 	
 	public void PixelbyPixelReverse()
 	{
-		// Erasing stops once i is 5 or less.
-		if(i > 5)
+		// Erasing stops once filledRows is 5 or less.
+		if(filledRows > 5)
 		{
-			for(float j = i - 1; j >= (i - jump); j --)
+			for(float j = filledRows - 1; j >= (filledRows - jump); j --)
 			{
-				colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedSprite.width, 1);
+				colorPixel = originalSpriteTexture.GetPixels(0, (int)j, maskedTexture.width, 1);
 				for(int k = 0; k < colorPixel.Length; k++)
 				{
 					colorPixel[k].a = 0f;
 				}					
-				maskedSprite.SetPixels(0, (int)j, maskedSprite.width, 1, colorPixel  );
+				maskedTexture.SetPixels(0, (int)j, maskedTexture.width, 1, colorPixel  );
 			}
-			maskedSprite.Apply();
-			i -= jump;
+			maskedTexture.Apply();
+			filledRows -= jump;
 		}						
 	}
 }
