@@ -15,10 +15,7 @@ public class handDeactivationAnimation : MonoBehaviour
 	
 	}
 
-    /// <summary>
-    /// Takes no arguments and has no callers here, so it is presumably an animation event that
-    /// hides the hand when its clip ends.
-    /// </summary>
+    // Fired by name from an animation event; hides the hand when its clip ends.
     void deavtivate()
     {
         gameObject.SetActive(false);

@@ -15,10 +15,7 @@ public class nailActivationDactivation : MonoBehaviour
 	
 	}
 
-    /// <summary>
-    /// Takes no arguments and has no callers here, so it is presumably fired by name, for example
-    /// from an animation event.
-    /// </summary>
+    // Fired by name from an animation event; puts the nail back on the "fg" layer.
     void nailLayer()
     {
         nail.GetComponent<SpriteRenderer>().sortingLayerName = "fg";
