@@ -6,15 +6,15 @@ public class colorSelection : MonoBehaviour {
 	public int colorNumber;
 	public static bool isAnim=false;
 	public GameObject model;
-	GameObject gobj;
+	GameObject waterTap;
 
 	Animator anim;
 	SpriteRenderer sprendrer;
 	// Use this for initialization
 	void Start () {
 		// The water tap sound is muted while this bowl is active; OnDisable sets it back to 0.14.
-		gobj=GameObject.Find("waterTabAnim");
-		gobj.GetComponent<AudioSource>().volume=0;
+		waterTap=GameObject.Find("waterTabAnim");
+		waterTap.GetComponent<AudioSource>().volume=0;
 		anim = GetComponent<Animator>();
 		isAnim=false;
 		sprendrer=BowlColor.GetComponent<SpriteRenderer>();
@@ -54,6 +54,6 @@ public class colorSelection : MonoBehaviour {
 	}
 
 	void OnDisable(){
-		gobj.GetComponent<AudioSource>().volume=0.14f;
+		waterTap.GetComponent<AudioSource>().volume=0.14f;
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class gamePlayCount : MonoBehaviour {
-	GameObject gobj;
+	GameObject gamePlayMusic;
 	
 	// Use this for initialization
 	void Start () {
@@ -10,9 +10,9 @@ public class gamePlayCount : MonoBehaviour {
 		AppController.gamePlayed++;
 		PlayerPrefs.SetInt("GamePlayed",AppController.gamePlayed);
 		PlayerPrefs.Save();
-		gobj=GameObject.Find("GamePlayM");
+		gamePlayMusic=GameObject.Find("GamePlayM");
 		// The GamePlayM audio is muted here and set back to full volume in OnDisable.
-		gobj.GetComponent<AudioSource>().volume=0;
+		gamePlayMusic.GetComponent<AudioSource>().volume=0;
 		if(AppController.isSound){
 			audio.Play();
 		}
@@ -24,6 +24,6 @@ public class gamePlayCount : MonoBehaviour {
 	}
 	
 	void OnDisable(){
-		gobj.GetComponent<AudioSource>().volume=1f;
+		gamePlayMusic.GetComponent<AudioSource>().volume=1f;
 	}
 }
