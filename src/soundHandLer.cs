@@ -43,12 +43,12 @@ public class soundHandLer : MonoBehaviour {
 			{
 				source.loop = false;
 			}
-			source.audio.Play();
+			source.Play();
 		}
 	}
 	
 	public static void stopSound()
 	{
-		source.audio.Stop();
+		source.Stop();
 	}
 }
